@@ -11,17 +11,8 @@ namespace Velrelin.Tests
 	// The real form, I15_functions and the coredll.dll stand-in, on a board file of each test's own.
 	public class Int15_CETests : IDisposable
 	{
-		// Chip ID 7, sensor 41 and CPU 403/8, serial 123456, date 15.06.2009, an MSM board 1.2 with
-		// BIOS 3.4 and a Geode LX, and the watchdog.
-		static readonly string[] SampleBoard =
-		{
-			"0000 0007 0000 0000 0000 0000",
-			"78EC 78EC 0000 0029 0193 0000",
-			"78E3 78E3 E240 0001 0000 0000",
-			"78E5 78E5 07D9 060F 0000 0000",
-			"78E9 784D 0102 0304 0000 000B",
-			"78EB 78EB 0002 0000 0000 0000",
-		};
+		// The sample board of the start command, stubs/board.txt.
+		static readonly string[] SampleBoard = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "board.txt"));
 
 		readonly string boardFile = Path.GetTempFileName();
 		Int15_CE form;
