@@ -44,6 +44,7 @@ namespace Velrelin
 				pen.Color = Color.FromArgb(0, 0, 255 - (int)(y * scale) % 256);
 				graphics.DrawLine(pen, 0, y, pictureBox1.Width - 1, y);
 			}
+			pen.Dispose();
 		}
 
 		private void Velrelin_Closed(object sender, EventArgs e)
@@ -293,8 +294,10 @@ namespace Velrelin
 			// bl matches the "2 sec" message below, so change both together.
 			regs.bl = 2;
 			regs.bh = 0;
-			I15_functions.Int15((IntPtr)(&regs));
-			ID.Text = "Watch DOG must reset in 2 sec.";
+			if (I15_functions.Int15((IntPtr)(&regs)))
+				ID.Text = "Watch DOG must reset in 2 sec.";
+			else
+				ID.Text = "Error resetting Watch DOG";
 		}
 	}
 }
